@@ -1,3 +1,5 @@
+using Models.Enums;
+
 namespace Models
 {
     /// <summary>
@@ -25,5 +27,7 @@ namespace Models
         public TableState TableState { get; set; }
         public double HeroWinRate { get; set; }
         public double VilliansWinRate { get; set; }
+        public TableAction Action { get; set; }
+        public string TableName { get; set; }
     }
 }

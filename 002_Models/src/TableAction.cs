@@ -1,4 +1,4 @@
-namespace Models
+namespace Models.Enums
 {
     public enum TableAction :int
     {

@@ -10,6 +10,7 @@ namespace Models
         public string CheckButtonText { get; set; }
         public bool CallButtonEnabled { get; set; }
         public string CallButtonText { get; set; }
+        public decimal CallButtonChips { get; set; }
         public bool FoldButtonEnabled { get; set; }
         public string FoldButtonText { get; set; }
         public bool BetButtonEnabled { get; set; }
