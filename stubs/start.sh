@@ -1,8 +1,10 @@
 #!/usr/bin/env bash
-# Builds the stand-ins in stubs/ and starts the SQL Server one in the background on 127.0.0.1:11433
-# (database stubs/SqlServer/THM.db, made from 001_DAL/THM.sql when missing); returns once it listens.
+# Builds the stand-ins in stubs/ (desktop/libuser32.so, which the tests and the example copy beside
+# Win32Wrapper.dll, and SqlServer) and starts the SQL Server one in the background on 127.0.0.1:11433
+# (database SqlServer/THM.db, made from 001_DAL/THM.sql when missing); returns once it listens.
 set -e
 cd "$(dirname "$0")"
+gcc -shared -fPIC -O2 -o desktop/libuser32.so desktop/user32.c -l:libgdiplus.so.0
 dotnet build -v q -nologo SqlServer
 listens() { (exec 3<>/dev/tcp/127.0.0.1/11433) 2>/dev/null; }
 if ! listens; then
