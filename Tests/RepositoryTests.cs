@@ -54,7 +54,10 @@ namespace Tests
         {
             string inner = "no message " + Guid.NewGuid();
 
-            Assert.Throws<SqlException>(() => new Repository().LogException(new DAL.Exception { InnerException = inner, TimeStamp = DateTime.Today }));
+            var refused = Assert.Throws<SqlException>(() => new Repository().LogException(new DAL.Exception { InnerException = inner, TimeStamp = DateTime.Today }));
+
+            // 515: cannot insert NULL into a NOT NULL column.
+            Assert.Equal(515, refused.Number);
 
             Assert.False(new DALDataContext(Configuration.ConnectionString).Exceptions.Any(e => e.InnerException == inner));
         }
