@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using Common;
+using Models;
 using WindowManagerService;
 using Xunit;
 
@@ -37,6 +38,8 @@ namespace Tests
                 Assert.Equal(new Size(80, 60), screen.Size);
                 Assert.Equal(Color.FromArgb(unchecked((int)0xFF1E90FF)), screen.GetPixel(40, 30));
             }
+            // A window that has closed has no rectangle to capture, and no folder name comes back.
+            Assert.Equal(string.Empty, manager.GetScreenFromWindow(new PokerWindow { ID = 109 }));
         }
 
         [Fact]

@@ -34,8 +34,12 @@ namespace WindowManagerService
         {
             string folderName = string.Empty;
 
-            var screen = GetWindowCaptureAsBitmap(pokerWindow.ID);
-            folderName = SaveImageToFolder(screen);
+            // The name stays empty when the window cannot be captured, e.g. it has just closed.
+            using (var screen = GetWindowCaptureAsBitmap(pokerWindow.ID))
+            {
+                if (screen != null)
+                    folderName = SaveImageToFolder(screen);
+            }
 
             return folderName;
         }
