@@ -9,20 +9,24 @@ namespace DAL
     {
         public void LogException(Exception ex)
         {
-            var dc = new DALDataContext(Configuration.ConnectionString);
-            // The exception object itself is queued as a row of the Exceptions table; nothing is
-            // written until SubmitChanges.
-            dc.Exceptions.InsertOnSubmit(ex);
-            dc.SubmitChanges();
+            using (var dc = new DALDataContext(Configuration.ConnectionString))
+            {
+                // The exception object itself is queued as a row of the Exceptions table; nothing is
+                // written until SubmitChanges.
+                dc.Exceptions.InsertOnSubmit(ex);
+                dc.SubmitChanges();
+            }
         }
 
         public void SavePokerTableDecision(PokerTable pokerTable)
         {
             // Each save uses its own fresh data context, so no change tracking carries over
             // between calls.
-            var dc = new DALDataContext(Configuration.ConnectionString);
-            dc.PokerTables.InsertOnSubmit(pokerTable);
-            dc.SubmitChanges();
+            using (var dc = new DALDataContext(Configuration.ConnectionString))
+            {
+                dc.PokerTables.InsertOnSubmit(pokerTable);
+                dc.SubmitChanges();
+            }
         }
     }
 }
