@@ -6,7 +6,7 @@ namespace DAL
 {
     public class ObjectTranslator
     {
-        public static PokerTable TranlatePokerTable(Models.PokerTable pokerTable)
+        public static PokerTable TranslatePokerTable(Models.PokerTable pokerTable)
         {
             var pokerTableDto = new PokerTable();
 

@@ -21,7 +21,7 @@ namespace Example
                 try
                 {
                     Console.WriteLine("  captured in " + windowsManager.GetScreenFromWindow(window));
-                    var pokerTable = ObjectTranslator.TranlatePokerTable(new Models.PokerTable { TableName = window.Title });
+                    var pokerTable = ObjectTranslator.TranslatePokerTable(new Models.PokerTable { TableName = window.Title });
                     repository.SavePokerTableDecision(pokerTable);
                     Console.WriteLine("  saved as row " + pokerTable.ID);
                 }

@@ -3,7 +3,7 @@ namespace Models
     public static class CardsRank
     {
         public const string Ace = "A";
-        public const string Kinq = "K";
+        public const string King = "K";
         public const string Queen = "Q";
         public const string Jack = "J";
         /// <summary>

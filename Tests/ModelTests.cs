@@ -11,7 +11,7 @@ namespace Tests
             var holeCards = new HoleCards();
             holeCards.FirstHoleCard.Rank = CardsRank.Ace;
             holeCards.FirstHoleCard.Suit = CardSuits.Spade;
-            holeCards.SecondHoleCard.Rank = CardsRank.Kinq;
+            holeCards.SecondHoleCard.Rank = CardsRank.King;
             holeCards.SecondHoleCard.Suit = CardSuits.Heart;
 
             Assert.Equal("As", holeCards.FirstHoleCard.GetCardMark());

@@ -13,7 +13,7 @@ namespace Tests
         [Fact]
         public void SavedDecisionIsStoredWithEveryValue()
         {
-            var row = ObjectTranslator.TranlatePokerTable(TranslatorTests.FullTable());
+            var row = ObjectTranslator.TranslatePokerTable(TranslatorTests.FullTable());
             // A time that SQL Server's datetime holds exactly (1/300 s steps).
             row.TimeStamp = new DateTime(2026, 12, 13, 15, 30, 35, 120);
 

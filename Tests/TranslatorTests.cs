@@ -36,7 +36,7 @@ namespace Tests
             buttons.FoldButtonText = "Fold";
             buttons.CallButtonChips = 2.25m;
             table.HoleCards.FirstHoleCard = Card(CardsRank.Ace, CardSuits.Spade);
-            table.HoleCards.SecondHoleCard = Card(CardsRank.Kinq, CardSuits.Heart);
+            table.HoleCards.SecondHoleCard = Card(CardsRank.King, CardSuits.Heart);
             table.BoardCards.FlopCards.FirstFlopCard = Card(CardsRank.ten, CardSuits.Club);
             table.BoardCards.FlopCards.SecondFlopCard = Card(CardsRank.two, CardSuits.Diamond);
             table.BoardCards.FlopCards.ThirdFlopCard = Card(CardsRank.Jack, CardSuits.Spade);
@@ -49,7 +49,7 @@ namespace Tests
         public void TranslateFillsEveryColumn()
         {
             var before = DateTime.Now;
-            var row = ObjectTranslator.TranlatePokerTable(FullTable());
+            var row = ObjectTranslator.TranslatePokerTable(FullTable());
 
             Assert.Equal("Raise", row.Action);
             Assert.Equal(new bool?[] { false, true, false, true, true },
