@@ -14,9 +14,7 @@ namespace Models
         /// </summary>
         public string GetCardMark()
         {
-            string CardMark = string.Empty;
-            CardMark = Rank + Suit;
-            return CardMark;
+            return Rank + Suit;
         }
     }
 }

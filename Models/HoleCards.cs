@@ -15,9 +15,7 @@ namespace Models
         /// </summary>
         public string GetSimpleCardRank()
         {
-            string ustedsRank = string.Empty;
-            ustedsRank = FirstHoleCard.Rank + SecondHoleCard.Rank;
-            return ustedsRank;
+            return FirstHoleCard.Rank + SecondHoleCard.Rank;
         }
     }
 }
