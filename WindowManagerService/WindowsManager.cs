@@ -77,7 +77,7 @@ namespace WindowManagerService
                 Graphics g1 = Graphics.FromImage(shot);
                 IntPtr dc1 = g1.GetHdc();
                 IntPtr dc2 = Win32.GetWindowDC(hWnd);
-                Win32.BitBlt(dc1, 0, 0, width, height, dc2, 0, 0, 13369376u);
+                Win32.BitBlt(dc1, 0, 0, width, height, dc2, 0, 0, (uint)CopyPixelOperation.SourceCopy);
 
                 // Release the bitmap's device context before disposing its Graphics.
                 g1.ReleaseHdc(dc1);
