@@ -1,5 +1,5 @@
 // Stand-in for SQL Server, not the real one: a TDS listener on a loopback port that speaks the part
-// of the protocol Mono's System.Data.SqlClient uses for the THM jobs (prelogin without encryption,
+// of the protocol Mono's System.Data.SqlClient uses for THM (prelogin without encryption,
 // login, SQL batch, RPC sp_executesql, transactions, result sets, errors) and hands each statement on
 // to SQLite, with the database file attached as dbo. Only the T-SQL forms SQLite lacks are rewritten.
 // Usage: SqlServer <port> <database file> <schema .sql, run when the database file is new>
